@@ -15,8 +15,8 @@ namespace dalvador
             Application.SetCompatibleTextRenderingDefault(false);
 
             var assemblyFile = Assembly.GetExecutingAssembly().Location;
-            // For a launcher named tool.exe this yields tool-cmd.bat, a bare file name with no
-            // directory.
+            // For a launcher named tool.exe this yields tool-cmd.bat, started from baseDir, the
+            // launcher's own folder.
             var batchPath = Path.GetFileNameWithoutExtension(assemblyFile) + "-cmd.bat";
             var baseDir = Path.GetDirectoryName(assemblyFile);
 
@@ -34,7 +34,7 @@ namespace dalvador
                 // Main returns right after this call; the launcher never waits for the script.
                 Process.Start(new ProcessStartInfo
                 {
-                    FileName = batchPath,
+                    FileName = Path.Combine(baseDir, batchPath),
                     Arguments = arg_sb.ToString(),
                     CreateNoWindow = true,
                     WindowStyle = ProcessWindowStyle.Hidden
