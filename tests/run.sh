@@ -2,7 +2,7 @@
 # Tests of the launcher under Mono and Xvfb; run after `dotnet build`.
 exe=$(pwd)/bin/Program.exe; dir=$(mktemp -d); pass=0; fail=0
 Xvfb :57 2>/dev/null & xvfb=$!; export DISPLAY=:57; sleep 1
-check() { if "$@"; then pass=$((pass+1)); else fail=$((fail+1)); echo "FAIL: $name"; fi; }
+check() { if "$@"; then pass=$((pass+1)); else fail=$((fail+1)); echo "FAIL: $name" >&2; fi; }
 
 name='starts NAME-cmd.bat beside it with quoted arguments'
 mkdir "$dir/a" "$dir/b"; cp "$exe" "$dir/a/tool.exe"
