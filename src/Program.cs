@@ -22,20 +22,20 @@ namespace dalvador
 
             try
             {
-                var arguments = new System.Text.StringBuilder();
+                var arg_sb = new System.Text.StringBuilder();
                 foreach (var a in args)
                 {
-                    if (arguments.Length > 0) arguments.Append(" ");
+                    if (arg_sb.Length > 0) arg_sb.Append(" ");
                     // Each argument is quoted and space-separated, so args x and y z become "x" "y
                     // z".
-                    arguments.Append("\"" + a + "\"");
+                    arg_sb.Append("\"" + a + "\"");
                 }
 
                 // Main returns right after this call; the launcher never waits for the script.
                 Process.Start(new ProcessStartInfo
                 {
                     FileName = Path.Combine(baseDir, batchPath),
-                    Arguments = arguments.ToString(),
+                    Arguments = arg_sb.ToString(),
                     CreateNoWindow = true,
                     WindowStyle = ProcessWindowStyle.Hidden
                 });
